@@ -1,6 +1,7 @@
 // A plain stand-in for the Unity engine's objects and components, not the engine: only the members the
 // scripts use, each new object starting as the engine's does.
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -10,13 +11,21 @@ namespace UnityEngine
 
     public class GameObject
     {
+        /// <summary>Every MonoBehaviour made so far, whose Update Engine.Frame calls.</summary>
+        internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
+
         public GameObject(string name)
         {
         }
 
         public T AddComponent<T>() where T : new()
         {
-            return new T();
+            var component = new T();
+            if (component is MonoBehaviour behaviour)
+            {
+                behaviours.Add(behaviour);
+            }
+            return component;
         }
     }
 
