@@ -28,7 +28,7 @@ public class DESHelper
         try
         {
             securityTxt = securityTxt.Replace("_%_", "/");
-            securityTxt = securityTxt.Replace("-%-", "#");
+            securityTxt = securityTxt.Replace("-%-", "+");
             buffer = Convert.FromBase64String(securityTxt);
         }
         catch

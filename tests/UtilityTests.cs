@@ -35,19 +35,20 @@ public class UtilityTests
     }
 
     [Fact]
-    public void DesDecryptReadsEscapedSlashAndRejectsNonBase64()
+    public void DesDecryptReadsEscapedSlashAndPlusAndRejectsNonBase64()
     {
-        var text = Slashed();
-        var cipher = DESHelper.DesEncrypt(text);
-        Assert.Equal(text, DESHelper.DesDecrypt(cipher.Replace("/", "_%_")));
+        var slashed = Containing("/");
+        Assert.Equal(slashed, DESHelper.DesDecrypt(DESHelper.DesEncrypt(slashed).Replace("/", "_%_")));
+        var plussed = Containing("+");
+        Assert.Equal(plussed, DESHelper.DesDecrypt(DESHelper.DesEncrypt(plussed).Replace("+", "-%-")));
         Assert.Null(DESHelper.DesDecrypt("not base64!"));
     }
 
-    static string Slashed()
+    static string Containing(string base64Char)
     {
         for (var i = 0; ; i++)
         {
-            if (DESHelper.DesEncrypt("text " + i).Contains("/"))
+            if (DESHelper.DesEncrypt("text " + i).Contains(base64Char))
             {
                 return "text " + i;
             }

@@ -49,6 +49,8 @@ namespace MyTween
 
         protected Action<TweenState> LerpFunc;
 
+        bool started;
+
         /// <param name="startState">开始状态</param>
         /// <param name="endState">结束状态</param>
         /// <param name="tweenTime">动画时间</param>
@@ -72,12 +74,13 @@ namespace MyTween
         /// </summary>
         public void Update()
         {
-            // CurTime is reset to 0 at each loop restart, so OnStart fires at the beginning of
-            // every pass, not only the first.
-            if (CurTime == 0 && OnStartCallBack != null)
+            // started is cleared at each loop restart, so OnStart fires once at the beginning of
+            // every pass, not only the first, even while a time scale of 0 holds CurTime at 0.
+            if (!started && OnStartCallBack != null)
             {
                 OnStartCallBack();
             }
+            started = true;
 
             var startTime = CurTime;
             // Scaled mode adds Time.deltaTime, so a timeScale of 0 freezes the tween. Unscaled
@@ -101,6 +104,7 @@ namespace MyTween
 
             if (CurTime / TweenTime >= 1)
             {
+                started = false;
                 // PingPong swaps the ends after each pass, so the next pass plays backwards.
                 if (LoopType == LoopType.PingPong)
                 {
