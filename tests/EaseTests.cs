@@ -20,8 +20,8 @@ public class EaseTests
     {
         Assert.Equal(5f, EasyUtil.TweenSmooth(0f, 10f, 0.5f, Liner));
 
-        Vector2 from2 = new Vector3(0, 2, 0);
-        Vector2 to2 = new Vector3(4, 6, 0);
+        var from2 = new Vector2 { x = 0, y = 2 };
+        var to2 = new Vector2 { x = 4, y = 6 };
         var v2 = EasyUtil.TweenSmooth(from2, to2, 0.5f, Liner);
         Assert.Equal((2f, 4f), (v2.x, v2.y));
 

@@ -21,9 +21,7 @@ namespace MyTween
         /// </summary>
         public static Vector2 TweenSmooth(Vector2 from, Vector2 to, float lerp, MyTween.Ease.EaseType type)
         {
-            // Vector3.zero converts implicitly to Vector2. Every field is overwritten, so the
-            // initial value does not matter.
-            Vector2 tv = Vector3.zero;
+            Vector2 tv = Vector2.zero;
             tv.x = MyTween.Ease.Smooth(from.x, to.x, lerp, type);
             tv.y = MyTween.Ease.Smooth(from.y, to.y, lerp, type);
             return tv;

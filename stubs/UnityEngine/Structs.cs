@@ -6,12 +6,9 @@ namespace UnityEngine
         public float x;
         public float y;
 
-        public static implicit operator Vector2(Vector3 v)
+        public static Vector2 zero
         {
-            Vector2 result;
-            result.x = v.x;
-            result.y = v.y;
-            return result;
+            get { return new Vector2(); }
         }
     }
 
