@@ -19,13 +19,13 @@ namespace MyTween
             TweenState state = new TweenState(canvasGroup.alpha, EndState, TweenTime, Time.realtimeSinceStartup, IgnoreTimeScale);
             return state.SetLerp
             (
-                (TweenState) =>
+                (tweenState) =>
                     {
                         // The casts must match the types boxed into the constructor, because
                         // unboxing StartState as any other type throws InvalidCastException.
                         // CurTime / TweenTime is passed unclamped and can pass 1 on the last
                         // frame, e.g. 0.52 / 0.5 = 1.04.
-                        canvasGroup.alpha = EasyUtil.TweenSmooth((float)TweenState.StartState, (float)TweenState.EndState, TweenState.CurTime / TweenState.TweenTime, TweenState.easeType);
+                        canvasGroup.alpha = EasyUtil.TweenSmooth((float)tweenState.StartState, (float)tweenState.EndState, tweenState.CurTime / tweenState.TweenTime, tweenState.easeType);
                     }
             );
         }
@@ -33,14 +33,14 @@ namespace MyTween
         public static TweenState DoLocalScale(this Transform tr, Vector3 EndState, float TweenTime, bool IgnoreTimeScale = false)
         {
             TweenState state = new TweenState(tr.localScale, EndState, TweenTime, Time.realtimeSinceStartup, IgnoreTimeScale);
-            return state.SetLerp((TweenState) =>
+            return state.SetLerp((tweenState) =>
                 {
                     // The Transform may be destroyed while the tween is still registered. This
                     // check then skips the write, and the tween keeps counting until its time is
                     // up.
                     if (tr != null)
                     {
-                        tr.localScale = EasyUtil.TweenSmooth((Vector3)TweenState.StartState, (Vector3)TweenState.EndState, TweenState.CurTime / TweenState.TweenTime, TweenState.easeType);
+                        tr.localScale = EasyUtil.TweenSmooth((Vector3)tweenState.StartState, (Vector3)tweenState.EndState, tweenState.CurTime / tweenState.TweenTime, tweenState.easeType);
                     }
                 }
             );
@@ -49,11 +49,11 @@ namespace MyTween
         public static TweenState DoLocalMove(this Transform tr, Vector3 EndState, float TweenTime, bool IgnoreTimeScale = false)
         {
             TweenState state = new TweenState(tr.localPosition, EndState, TweenTime, Time.realtimeSinceStartup, IgnoreTimeScale);
-            return state.SetLerp((TweenState) =>
+            return state.SetLerp((tweenState) =>
                 {
                     if (tr != null)
                     {
-                        tr.localPosition = EasyUtil.TweenSmooth((Vector3)TweenState.StartState, (Vector3)TweenState.EndState, TweenState.CurTime / TweenTime, TweenState.easeType);
+                        tr.localPosition = EasyUtil.TweenSmooth((Vector3)tweenState.StartState, (Vector3)tweenState.EndState, tweenState.CurTime / TweenTime, tweenState.easeType);
                     }
                 }
             );
@@ -62,21 +62,21 @@ namespace MyTween
         public static TweenState DoAnchorPostion3DMove(this RectTransform tr, Vector3 EndState, float TweenTime, bool IgnoreTimeScale = false)
         {
             TweenState state = new TweenState(tr.anchoredPosition3D, EndState, TweenTime, Time.realtimeSinceStartup, IgnoreTimeScale);
-            return state.SetLerp((TweenState) =>
+            return state.SetLerp((tweenState) =>
                 {
                     if (tr != null)
                     {
-                        tr.anchoredPosition3D = EasyUtil.TweenSmooth((Vector3)TweenState.StartState, (Vector3)TweenState.EndState, TweenState.CurTime / TweenTime, TweenState.easeType);
+                        tr.anchoredPosition3D = EasyUtil.TweenSmooth((Vector3)tweenState.StartState, (Vector3)tweenState.EndState, tweenState.CurTime / TweenTime, tweenState.easeType);
                     }
                 }
             );
         }
 
-        public static TweenState DoLocalMoveY(this Transform tr, float EndState, float TweenTime, bool IgnoreTweenTime = false)
+        public static TweenState DoLocalMoveY(this Transform tr, float EndState, float TweenTime, bool IgnoreTimeScale = false)
         {
             // x and z are captured once here, so any change to them during the tween is
             // overwritten every frame.
-            return tr.DoLocalMove(new Vector3(tr.localPosition.x, EndState, tr.localPosition.z), TweenTime, IgnoreTweenTime);
+            return tr.DoLocalMove(new Vector3(tr.localPosition.x, EndState, tr.localPosition.z), TweenTime, IgnoreTimeScale);
         }
 
         public static TweenState DoLocalMoveX(this Transform tr, float EndState, float TweenTime, bool IgnoreTimeScale = false)
@@ -88,22 +88,22 @@ namespace MyTween
         {
             // The end is given as Euler angles but stored as a Quaternion, so both StartState and
             // EndState unbox as Quaternion below.
-            TweenState state = new TweenState(tr.localRotation, (Quaternion.Euler(EndState)), TweenTime, Time.realtimeSinceStartup, IgnoreTimeScale);
-            return state.SetLerp((TweenState) =>
+            TweenState state = new TweenState(tr.localRotation, Quaternion.Euler(EndState), TweenTime, Time.realtimeSinceStartup, IgnoreTimeScale);
+            return state.SetLerp((tweenState) =>
                 {
                     if (tr != null)
                     {
-                        tr.localRotation = EasyUtil.TweenSmooth((Quaternion)TweenState.StartState, (Quaternion)TweenState.EndState, TweenState.CurTime / TweenState.TweenTime, TweenState.easeType);
+                        tr.localRotation = EasyUtil.TweenSmooth((Quaternion)tweenState.StartState, (Quaternion)tweenState.EndState, tweenState.CurTime / tweenState.TweenTime, tweenState.easeType);
                     }
                 }
             );
         }
 
-        public static TweenState DoLocalRotateZ(this Transform tr, float EndState, float TweenTime, bool IgnoreTweenTime = false)
+        public static TweenState DoLocalRotateZ(this Transform tr, float EndState, float TweenTime, bool IgnoreTimeScale = false)
         {
             // x and y are read back from the current rotation as localEulerAngles, so they may be
             // equivalent angles rather than the values last set. Only z is aimed at EndState.
-            return tr.DoLocalRotate(new Vector3(tr.localEulerAngles.x, tr.localEulerAngles.y, EndState), TweenTime, IgnoreTweenTime);
+            return tr.DoLocalRotate(new Vector3(tr.localEulerAngles.x, tr.localEulerAngles.y, EndState), TweenTime, IgnoreTimeScale);
         }
 
         public static TweenState DoFillAmount(this Image image, float EndState, float TweenTime, bool IgnoreTimeScale = false)
