@@ -13,11 +13,11 @@ public class DESHelper
     {
         DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
         MemoryStream stream = new MemoryStream();
-        CryptoStream stream2 = new CryptoStream(stream, provider.CreateEncryptor(_KEY, _IV), CryptoStreamMode.Write);
-        StreamWriter writer = new StreamWriter(stream2);
+        CryptoStream cryptoStream = new CryptoStream(stream, provider.CreateEncryptor(_KEY, _IV), CryptoStreamMode.Write);
+        StreamWriter writer = new StreamWriter(cryptoStream);
         writer.Write(normalTxt);
         writer.Flush();
-        stream2.FlushFinalBlock();
+        cryptoStream.FlushFinalBlock();
         writer.Flush();
         return Convert.ToBase64String(stream.GetBuffer(), 0, (int)stream.Length);
     }
@@ -37,8 +37,8 @@ public class DESHelper
         }
         DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
         MemoryStream stream = new MemoryStream(buffer);
-        CryptoStream stream2 = new CryptoStream(stream, provider.CreateDecryptor(_KEY, _IV), CryptoStreamMode.Read);
-        StreamReader reader = new StreamReader(stream2);
+        CryptoStream cryptoStream = new CryptoStream(stream, provider.CreateDecryptor(_KEY, _IV), CryptoStreamMode.Read);
+        StreamReader reader = new StreamReader(cryptoStream);
         return reader.ReadToEnd();
     }
 }
