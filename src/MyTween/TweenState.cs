@@ -82,7 +82,7 @@ namespace MyTween
             }
             started = true;
 
-            var startTime = CurTime;
+            var previousTime = CurTime;
             // Scaled mode adds Time.deltaTime, so a timeScale of 0 freezes the tween. Unscaled
             // mode measures real time since StartTime.
             if (!IgnoreTimeScale)
@@ -99,7 +99,7 @@ namespace MyTween
             if (OnUpdateCallBack != null)
             {
                 // This passes the time advanced this frame, not the total.
-                OnUpdateCallBack(CurTime - startTime);
+                OnUpdateCallBack(CurTime - previousTime);
             }
 
             if (CurTime / TweenTime >= 1)
