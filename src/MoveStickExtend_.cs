@@ -35,7 +35,7 @@ public static class MoveStickExtend_
         {
             return leftDown;
         }
-        else if (angle > 247.5 && angle <= 292.5)
+        else if (angle > 247.5f && angle <= 292.5f)
         {
             return Vector2Int.down;
         }
